@@ -8,17 +8,17 @@ namespace TALDANEX.Build
   public class ModelBuilder
   {
     private DGModel m_Model;
-    private IBlockReader m_Blockreader;
-    private IBlockWriter m_Iblockwriter;
+    private IBlockReader m_BlockReader;
+    private IBlockWriter m_BlockWriter;
     private Range m_Range;
-    private IProgress m_Iprogress;
+    private IProgress m_Progress;
     public ModelBuilder(DGModel model, IBlockReader blockreader, IBlockWriter bw, Range range, IProgress progress)
     {
       m_Model = model;
-      m_Blockreader = blockreader;
-      m_Iblockwriter = bw;
+      m_BlockReader = blockreader;
+      m_BlockWriter = bw;
       m_Range = range;
-      m_Iprogress = progress;
+      m_Progress = progress;
     }
     public void Excute()
     {
@@ -35,7 +35,7 @@ namespace TALDANEX.Build
       tree.RasterHeight = m_Model.Height;
       tree.RasterScale = (double)m_Model.Scale;
       double total = tree.CountAllCell(m_Model.BeginLevel, m_Model.EndLevel);
-      m_Iprogress.ProgressBegin(m_Model.Alias);
+      m_Progress.ProgressBegin(m_Model.Alias);
       for (int level = m_Model.BeginLevel; level <= m_Model.EndLevel; level++)
       {
         double[,] coords = tree.CalcAllCellCoords(level);
@@ -44,19 +44,19 @@ namespace TALDANEX.Build
         {
           tree.CalcCellPoint(level, (int)coords[i, 0], (int)coords[i, 1], out x1, out y1, out x2, out y2);
           Range cellrange = new Range(x1, y1, x2, y2);
-          byte[] data = m_Blockreader.Read(level, (int)coords[i, 0], (int)coords[i, 1], cellrange);
+          byte[] data = m_BlockReader.Read(level, (int)coords[i, 0], (int)coords[i, 1], cellrange);
           if (data != null)
           {
-            m_Iblockwriter.Write(level, (int)coords[i, 0], (int)coords[i, 1], cellrange, data);
+            m_BlockWriter.Write(level, (int)coords[i, 0], (int)coords[i, 1], cellrange, data);
           }
           if (data == null)
             continue;
           percent += (1 / total);
-          m_Iprogress.Progress(percent, m_Model.Alias);
+          m_Progress.Progress(percent, m_Model.Alias);
         }
         
       }
-      m_Iprogress.ProgressEnd();
+      m_Progress.ProgressEnd();
     
     }
   }
