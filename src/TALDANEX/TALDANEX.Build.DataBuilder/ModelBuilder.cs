@@ -33,7 +33,7 @@ namespace TALDANEX.Build
       tree.YHigh = m_Range.YHigh;
       tree.RasterWidth = m_Model.Width;
       tree.RasterHeight = m_Model.Height;
-      tree.RasterScale = (double)m_Model.Scale;
+      tree.RasterScale = m_Model.Scale;
       double total = tree.CountAllCell(m_Model.BeginLevel, m_Model.EndLevel);
       m_Progress.ProgressBegin(m_Model.Alias);
       for (int level = m_Model.BeginLevel; level <= m_Model.EndLevel; level++)
