@@ -39,7 +39,6 @@ namespace TALDANEX.Build
       for (int level = m_Model.BeginLevel; level <= m_Model.EndLevel; level++)
       {
         double[,] coords = tree.CalcAllCellCoords(level);
-        double scale = tree.CalcScale(level);
         for (int i = 0; i < coords.GetLength(0); i++)
         {
           tree.CalcCellPoint(level, (int)coords[i, 0], (int)coords[i, 1], out x1, out y1, out x2, out y2);

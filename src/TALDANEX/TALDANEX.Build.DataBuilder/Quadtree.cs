@@ -47,9 +47,5 @@ namespace TALDANEX.Math
         count += CalcAllCellCoords(level).GetLength(0);
       return count;
     }
-    public double CalcScale(int level)
-    {
-      return TopSizeZeroLevel / (1 << level) / CellSize;
-    }
   }
 }
